@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+using renvalix.api;
+
+public class ScoreViewer : MonoBehaviour
+{
+}
