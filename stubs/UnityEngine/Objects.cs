@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine's scene objects (Object, GameObject, Component, Transform,
  * MonoBehaviour, Camera, SpriteRenderer, AudioClip, coroutines, UI.Text, Events.UnityAction):
- * only the members that the game and the example call. There is no renderer: a SpriteRenderer
+ * only the members that the game, the example and the tests call. There is no renderer: a SpriteRenderer
  * keeps its colour, a Camera maps world points onto its orthographic view.
  */
 using System.Collections;
