@@ -102,7 +102,7 @@ public class EasyBalancer : ParticleBalancer
                 particle5.size = 2f;
                 particle5.lifeSpan = 6f;
                 particle5.type = ParticleType.Straight;
-                particle5.particleToSpawn = Random.Range(0, 1);              
+                particle5.particleToSpawn = Random.Range(0, 2);              
 
                 ParticleData particle6 = new ParticleData();
                 particle6.dir = new Vector2(-1.0f, -1.0f);
@@ -125,7 +125,7 @@ public class EasyBalancer : ParticleBalancer
                 particle7.size = 2f;
                 particle7.lifeSpan = 6f;
                 particle7.type = ParticleType.Straight;
-                particle7.particleToSpawn = Random.Range(0, 1);
+                particle7.particleToSpawn = Random.Range(0, 2);
 
                 ParticleData particle8 = new ParticleData();
                 particle8.dir = new Vector2(1.0f, -1.0f);

@@ -111,7 +111,7 @@ public class ParticleManager : GameManagerBase<ParticleManager>
             {
                 var data = datas[i];
                 var e = Singleton<ParticleFactory>.Instance.Spawn(data, OnTouchParticleGroup);
-                e.transform.localPosition = Vector3.zero;
+                e.transform.localPosition = particle.transform.localPosition;
                 particleList.Add(e);
             }
 

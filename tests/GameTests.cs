@@ -129,7 +129,7 @@ public class GameTests
     }
 
     [Fact]
-    public void EasyGroupsAreTwoOppositeParticlesWithOneSpawner()
+    public void EasyGroupsAreTwoOppositeParticlesWithOneSpawnerChosenAtRandom()
     {
         for (int type = 0; type < (int)ParticleGroupEasyType.COUNT; type++)
         {
@@ -138,6 +138,7 @@ public class GameTests
             Assert.Equal(0, wave[0].dir.x + wave[1].dir.x);
             Assert.Equal(0, wave[0].dir.y + wave[1].dir.y);
             Assert.Equal(1, wave.Sum(d => d.particleToSpawn));
+            Assert.Equal(2, Enumerable.Range(0, 50).Select(i => new EasyBalancer().CreateData(type)[0].particleToSpawn).Distinct().Count());
         }
     }
 
@@ -171,10 +172,10 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(14, 2, 2, true)]
-    [InlineData(15, 4, 5, false)]
-    [InlineData(50, 8, 8, true)]
-    public void LevelChoosesTheWaveAndWhereItStarts(int level, int least, int most, bool atTappedPlace)
+    [InlineData(14, 2, 2)]
+    [InlineData(15, 4, 5)]
+    [InlineData(50, 8, 8)]
+    public void LevelChoosesTheWaveThatStartsWhereTheTapWas(int level, int least, int most)
     {
         scene.Run("start");
         var start = Program.OnScreen()[0];
@@ -186,7 +187,7 @@ public class GameTests
         var wave = Program.OnScreen();
         Assert.InRange(wave.Length, least, most);
         Assert.Equal(level + wave.Length, scene.Particles.CurrentLevel);
-        Assert.All(wave, p => Assert.Equal(atTappedPlace ? start.transform.position : Vector3.zero, p.transform.position));
+        Assert.All(wave, p => Assert.Equal(start.transform.position, p.transform.position));
     }
 
     [Fact]
