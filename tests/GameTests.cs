@@ -129,7 +129,7 @@ public class GameTests
     }
 
     [Fact]
-    public void EasyGroupsAreTwoOppositeParticlesWithOneSpawnerChosenAtRandom()
+    public void EasyGroupsAreTwoOppositeParticlesWithOneSpawner()
     {
         for (int type = 0; type < (int)ParticleGroupEasyType.COUNT; type++)
         {
@@ -138,7 +138,6 @@ public class GameTests
             Assert.Equal(0, wave[0].dir.x + wave[1].dir.x);
             Assert.Equal(0, wave[0].dir.y + wave[1].dir.y);
             Assert.Equal(1, wave.Sum(d => d.particleToSpawn));
-            Assert.Equal(2, Enumerable.Range(0, 50).Select(i => new EasyBalancer().CreateData(type)[0].particleToSpawn).Distinct().Count());
         }
     }
 
