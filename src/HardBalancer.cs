@@ -11,7 +11,7 @@ public class HardBalancer : EasyBalancer {
     /// <summary>
     /// Twelve directions; the four diagonals have length √2 rather than 1.
     /// </summary>
-    static Vector2[] vecs = {
+    static Vector2[] directions = {
 		Vector2.right, 
 		Vector2.left, 
 		Vector2.up, 
@@ -26,7 +26,7 @@ public class HardBalancer : EasyBalancer {
 		new Vector2(-Mathf.Sin(108 * Mathf.Deg2Rad),-Mathf.Cos(108*Mathf.Deg2Rad))
 	};
 
-    static Color[] colorsMount = {
+    static Color[] colors = {
 		Color.red,
 		Color.blue,
 		Color.green,
@@ -46,43 +46,43 @@ public class HardBalancer : EasyBalancer {
 
     ParticleData[] ReturnData(ParticleGroupType type)
     {
-        List<ParticleData> l = new List<ParticleData>();
-        List<int> ll = new List<int>();
+        List<ParticleData> data = new List<ParticleData>();
+        List<int> directionIndices = new List<int>();
 
-        for (int i = 0; i < vecs.Length; ++i)
+        for (int i = 0; i < directions.Length; ++i)
         {
-            ll.Add(i);
+            directionIndices.Add(i);
         }
         int isFound = 0;
         for (int i = 0; i < 8; ++i)
         {
-            ParticleData d1 = new ParticleData();
-            // Drawing an index from the shrinking list ll and then removing it keeps the eight
+            ParticleData particle = new ParticleData();
+            // Drawing an index from the shrinking directionIndices and then removing it keeps the eight
             // directions distinct, and twelve entries never run out.
-            int rand = UnityEngine.Random.Range(0, ll.Count);
-            d1.dir = vecs[ll[rand]];
-            ll.RemoveAt(rand);
+            int rand = UnityEngine.Random.Range(0, directionIndices.Count);
+            particle.dir = directions[directionIndices[rand]];
+            directionIndices.RemoveAt(rand);
             
-            d1.speed = 3;
-            d1.score = 1;
-            d1.size = 2.0f;
-            d1.lifeSpan = 6;
-            d1.type = ParticleType.Straight;
-            d1.color = colorsMount[UnityEngine.Random.Range(0, colorsMount.Length)];
-            d1.particleToSpawn = 0;
+            particle.speed = 3;
+            particle.score = 1;
+            particle.size = 2.0f;
+            particle.lifeSpan = 6;
+            particle.type = ParticleType.Straight;
+            particle.color = colors[UnityEngine.Random.Range(0, colors.Length)];
+            particle.particleToSpawn = 0;
             // Only the first successful 30% roll marks a particle: a hit at i = 2 marks that
             // particle, and no later particle rolls.
             if (isFound == 0)
             {
                 // 30 %
                 isFound = UnityEngine.Random.Range(0.0f, 1f) < 0.3f ? 1 : 0;
-                d1.particleToSpawn = isFound;
+                particle.particleToSpawn = isFound;
             }
-            l.Add(d1);
+            data.Add(particle);
         }
         // Always marks one random particle, so a wave has one or two spawners; for example,
         // particle 2 from the roll and particle 5 here.
-        l[UnityEngine.Random.Range(0, l.Count)].particleToSpawn = 1;
-        return l.ToArray();
+        data[UnityEngine.Random.Range(0, data.Count)].particleToSpawn = 1;
+        return data.ToArray();
     }
 }
