@@ -12,7 +12,7 @@ public class EasyBalancer : ParticleBalancer
 
     public override ParticleData[] CreateData()
     {
-        var type = (ParticleGroupEasyType)Mathf.FloorToInt(Random.Range(0, 4));
+        var type = (ParticleGroupEasyType)Mathf.FloorToInt(Random.Range(0, (int)ParticleGroupEasyType.COUNT));
         return ReturnData(type);
     }
 

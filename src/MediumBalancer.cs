@@ -12,7 +12,7 @@ public class MediumBalancer : ParticleBalancer
 
     public override ParticleData[] CreateData()
     {
-        var type = (ParticleGroupMediumType)Mathf.FloorToInt(Random.Range(0, 4));
+        var type = (ParticleGroupMediumType)Mathf.FloorToInt(Random.Range(0, (int)ParticleGroupMediumType.COUNT));
         return ReturnData(type);
     }
     
